@@ -64,9 +64,8 @@ public class DetailBoxQuestController : LayoutController
 
         ClickEvent.SetOnClickEvent(roomGO["ButtonOK"], () =>//OKボタン
         {
-            // The OK button checks KeyQuestClear, while AnswerCheck itself returns early once
-            // WoodBoxQuestClear is set.
-            if (!UserData.GetFlag("KeyQuestClear"))
+            // Once WoodBoxQuestClear is set, the OK button closes the close-up.
+            if (!UserData.GetFlag("WoodBoxQuestClear"))
             {
                 AnswerCheck();
             }

@@ -1,0 +1,228 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+/// <summary>
+/// The game screen: it joins the rooms, their close-ups, the tap texts, the item bag and the
+/// popups. Its object holds them all by name (GO), the popups as hidden templates.
+/// </summary>
+public class GameManager : MonoBehaviour
+{
+	public static AtlasSprite atlasSprite1;
+	public static AtlasSprite iconAtlasSprite;
+
+	public Dictionary<string, GameObject> GO = new Dictionary<string, GameObject>();
+
+	public int popItemNumber;
+
+	/// <summary>
+	/// Back arrows lead to the room that leads here.
+	/// </summary>
+	private Dictionary<int, int> backRoomNumber = new Dictionary<int, int>() { { 8, 6 }, { 9, 7 }, { 10, 9 } };
+
+	private TapTextSetting tapTextSetting;
+	private ItemSetting itemSetting;
+	private TapTextSettingBase tapText;
+	private GameObject room;
+	private GameObject detail;
+
+	void Start()
+	{
+		atlasSprite1 = new AtlasSprite("Images/Detail_Texture");
+		iconAtlasSprite = new AtlasSprite("Images/Item_Texture");
+
+		ObjectController.GetAllGameObject(this.gameObject);
+		GO = ObjectController.ObjectGO;
+		ObjectController.HideDictionary();
+
+		tapTextSetting = GameObject.Find("TapTextSetting").GetComponent<TapTextSetting>();
+		itemSetting = GameObject.Find("ItemSetting").GetComponent<ItemSetting>();
+
+		ClickEvent.SetOnClickEvent(GO["ArrowLeft"], () => MoveRoom(UserData.nowRoomNumber - 1));
+		ClickEvent.SetOnClickEvent(GO["ArrowRight"], () => MoveRoom(UserData.nowRoomNumber + 1));
+		ClickEvent.SetOnClickEvent(GO["ArrowBack"], () => MoveRoom(backRoomNumber[UserData.nowRoomNumber]));
+		ClickEvent.SetOnClickEvent(GO["TextArea"], HideTapText);
+		ClickEvent.SetOnClickEvent(GO["ButtonHint"], () => LayoutController.OpenPopup<HintController>(GO["PopupHint"]));
+		// 部屋を移動するときに使用されてしまうため、ローカル変数に格納して使用する
+		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+			int i_Copy = i;
+			ClickEvent.SetOnClickEvent(GO["Item" + i_Copy], () => OnClickItem(i_Copy));
+		}
+
+		GO["TextArea"].SetActive(false);
+		UserData.selectedItem = 0;
+		DrawItemBag();
+
+		// Room5 saves stage 2, so a continued game starts there.
+		MoveRoom(UserData.GetInt("nowStageNumber") == 2 ? 5 : 1);
+
+		if (!UserData.GetFlag("TutorialFinish")) {
+			UserData.showPopup = true;
+			Tutorial1Controller tutorial = LayoutController.OpenPopup<Tutorial1Controller>(GO["PopupTutorial1"]);
+			ClickEvent.SetOnClickEvent(tutorial.gameObject, tutorial.OnClickTutorial);
+		}
+	}
+
+	/// <summary>
+	/// 矢印の表示: L, R and B show the left, right and back arrows; "" hides them all.
+	/// </summary>
+	public void SetArrow(string arrow)
+	{
+		GO["ArrowLeft"].SetActive(arrow.Contains("L"));
+		GO["ArrowRight"].SetActive(arrow.Contains("R"));
+		GO["ArrowBack"].SetActive(arrow.Contains("B"));
+	}
+
+	private void MoveRoom(int roomNumber)
+	{
+		UserData.nowRoomNumber = roomNumber;
+		ChangeRoom(UserData.nowRoomNumber);
+	}
+
+	public void ChangeRoom(int roomNumber)
+	{
+		CloseDetail();
+		if (room != null) {
+			room.SetActive(false);
+		}
+		room = GO["Room" + roomNumber];
+		ShowLayout(room);
+	}
+
+	public void ShowDetail(string detailName)
+	{
+		CloseDetail();
+		detail = GO["Detail" + detailName];
+		ShowLayout(detail);
+	}
+
+	/// <summary>
+	/// The room is drawn again from the flags, which also sets its arrows back.
+	/// </summary>
+	public void HideDetail()
+	{
+		CloseDetail();
+		ShowLayout(room);
+	}
+
+	private void CloseDetail()
+	{
+		if (detail != null) {
+			detail.SetActive(false);
+			detail = null;
+		}
+	}
+
+	private void ShowLayout(GameObject layout)
+	{
+		layout.SetActive(true);
+		LayoutController controller = layout.GetComponent<LayoutController>();
+		StartCoroutine(controller.OnActiveLayout());
+	}
+
+	public void ShowTapText(string textID)
+	{
+		tapText = tapTextSetting.GetTapTextData(textID);
+		GO["TextArea"].GetComponent<TextMeshProUGUI>().text = tapText.text;
+		GO["TextArea"].SetActive(true);
+		if (tapText.se != string.Empty) {
+			Sound.PlaySE(tapText.se);
+		}
+	}
+
+	private void HideTapText()
+	{
+		if (!tapText.continuation) {
+			GO["TextArea"].SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// The item goes into the first empty slot; with none, the ItemMax popup opens instead.
+	/// </summary>
+	public void GetItem(int itemNumber, bool isPopup = false)
+	{
+		int emptyBagNumber = 1;
+		while (GO.ContainsKey("Item" + emptyBagNumber) && UserData.GetItemNumber(emptyBagNumber) != 0) {
+			emptyBagNumber++;
+		}
+		if (!GO.ContainsKey("Item" + emptyBagNumber)) {
+			ItemMaxController itemMax = LayoutController.OpenPopup<ItemMaxController>(GO["PopupItemMax"]);
+			ClickEvent.SetOnClickEvent(itemMax.gameObject, itemMax.Hide);
+			return;
+		}
+		UserData.SetItemNumber(emptyBagNumber, itemNumber);
+		DrawItemBag();
+		if (isPopup) {
+			popItemNumber = itemNumber;
+			OpenPopupGetItem();
+		}
+	}
+
+	/// <summary>
+	/// isKeep leaves the used item in the bag, still selected.
+	/// </summary>
+	public void UseItem(bool isKeep = false)
+	{
+		if (!isKeep) {
+			LostItem(UserData.selectedItem);
+		}
+	}
+
+	/// <summary>
+	/// The later slots move up one.
+	/// </summary>
+	public void LostItem(int itemNumber)
+	{
+		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+			if (UserData.GetItemNumber(i) == itemNumber) {
+				for (int j = i; GO.ContainsKey("Item" + j); j++) {
+					UserData.SetItemNumber(j, GO.ContainsKey("Item" + (j + 1)) ? UserData.GetItemNumber(j + 1) : 0);
+				}
+				break;
+			}
+		}
+		if (UserData.selectedItem == itemNumber) {
+			UserData.selectedItem = 0;
+		}
+		DrawItemBag();
+	}
+
+	/// <summary>
+	/// A tap selects the slot's item; a tap on the item already selected shows it in the GetItem
+	/// popup, where it can be combined with the item selected next.
+	/// </summary>
+	private void OnClickItem(int itemBagNumber)
+	{
+		int itemNumber = UserData.GetItemNumber(itemBagNumber);
+		if (itemNumber == 0) {
+			return;
+		}
+		if (UserData.selectedItem == itemNumber && !UserData.showPopup) {
+			popItemNumber = itemNumber;
+			OpenPopupGetItem();
+			return;
+		}
+		UserData.selectedItem = itemNumber;
+		DrawItemBag();
+	}
+
+	private void OpenPopupGetItem()
+	{
+		UserData.showPopup = true;
+		GetItemController getItem = LayoutController.OpenPopup<GetItemController>(GO["PopupGetItem"]);
+		ClickEvent.SetOnClickEvent(getItem.transform.Find("ButtonBatsu").gameObject, getItem.Hide);
+	}
+
+	private void DrawItemBag()
+	{
+		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+			int itemNumber = UserData.GetItemNumber(i);
+			Image image = GO["Item" + i].GetComponent<Image>();
+			image.sprite = itemNumber == 0 ? null : iconAtlasSprite.GetSprite(itemSetting.GetItemData(itemNumber).itemImage);
+			// 選択中のアイテムは黄色く表示する
+			image.color = itemNumber != 0 && itemNumber == UserData.selectedItem ? new Color(1f, 1f, 0.5f, 1f) : new Color(1f, 1f, 1f, 1f);
+		}
+	}
+}
