@@ -157,4 +157,42 @@ public class GameTests : World
 		Assert.False(Shown("PopupShowMovie(Clone)"));
 		Assert.StartsWith("「星の石版」を「炎」と「水」", Text("HintText"));
 	}
+
+	[Fact]
+	public void Room9IronPieceAndHolyWaterOpenTheWayToRoom10()
+	{
+		UserData.SetInt("nowStageNumber", 2);
+		UserData.SetFlag("JewelAllSet");
+		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room7(game); Rooms.Room9(game); Rooms.Room10(game); });
+		Tap("ArrowRight");
+		Tap("ArrowRight");
+		Tap("FloorHole");
+		Assert.Equal(9, Room());
+		Assert.Equal("B", Arrows());
+		Tap("ArrowBack");
+		Assert.Equal(7, Room());
+		Tap("FloorHole");
+
+		Tap("Fire");
+		Tap("Iron");
+		Assert.Equal(24, Bag()[0]);
+		Assert.Equal("鉄の破片を手に入れた", Text());
+		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		TapIn("DetailFire", "ButtonBatsu");
+		Tap("EvilAura");
+		Assert.Equal("邪気が邪魔して進めない", Text());
+
+		Give(26);
+		Select(26);
+		Tap("EvilAura");
+		Assert.Equal("邪気が浄化された", Text());
+		Assert.EndsWith("holy", Sounds());
+		Assert.Equal(new[] { 24, 0, 0, 0, 0, 0, 0, 0 }, Bag());
+		Assert.False(Shown("EvilAura"));
+		Tap("Way");
+		Assert.Equal(10, Room());
+		Tap("ArrowBack");
+		Assert.Equal(9, Room());
+		Assert.False(Shown("EvilAura"));
+	}
 }

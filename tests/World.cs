@@ -14,6 +14,9 @@ public abstract class World : IDisposable
 {
 	private readonly UnityEngine.Events.UnityAction<Scene, LoadSceneMode> build;
 
+	/// <summary>The rooms a loaded game scene gets beside room 1.</summary>
+	protected Action<GameObject> gameLayouts;
+
 	protected World()
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
@@ -32,6 +35,7 @@ public abstract class World : IDisposable
 		{
 			if (scene.name == "TitleScene") { Host.BuildTitleScene(); Host.Start(); }
 			if (scene.name == "MangaScene") { Host.BuildMangaScene(); Host.Start(); }
+			if (scene.name == "GameScene") { GameObject game = Host.BuildGameScene(); if (gameLayouts != null) { gameLayouts(game); } Host.Start(); }
 		};
 		SceneManager.sceneLoaded += build;
 	}
