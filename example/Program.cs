@@ -12,6 +12,7 @@ using UnityEngine.UI;
 public static class Program
 {
 	private static int soundsHeard;
+	private static int adsSeen;
 
 	public static void Main()
 	{
@@ -68,7 +69,8 @@ public static class Program
 		List<string> played = se == null ? new List<string>() : se.GetComponent<AudioSource>().played;
 		Console.WriteLine("  sounds: " + string.Join(" ", played.Skip(soundsHeard)));
 		soundsHeard = played.Count;
-		if (IMobileSdkAdsUnityPlugin.shownSpots.Count > 0) { Console.WriteLine("  company ad shown: " + string.Join(" ", IMobileSdkAdsUnityPlugin.shownSpots)); }
+		if (IMobileSdkAdsUnityPlugin.shownSpots.Count > adsSeen) { Console.WriteLine("  company ad shown: " + IMobileSdkAdsUnityPlugin.shownSpots.Last()); }
+		adsSeen = IMobileSdkAdsUnityPlugin.shownSpots.Count;
 	}
 
 	/// <summary>The shown children whose names start with prefix, with their text where they have one.</summary>
@@ -80,7 +82,8 @@ public static class Program
 		{
 			if (!child.gameObject.activeSelf || !child.gameObject.name.StartsWith(prefix)) { continue; }
 			GameObject text = Host.Find(child.gameObject, "Text");
-			shown.Add(child.gameObject.name + (text == null ? "" : " \"" + text.GetComponent<TextMeshProUGUI>().text.Replace("\n", "") + "\""));
+			IEnumerable<string> pages = child.Cast<Transform>().Where(page => page.gameObject.activeSelf).Select(page => page.gameObject.name);
+			shown.Add(child.gameObject.name + (text == null ? " [" + string.Join(" ", pages) + "]" : " \"" + text.GetComponent<TextMeshProUGUI>().text.Replace("\n", "") + "\""));
 		}
 		return shown.Count == 0 ? "-" : string.Join(", ", shown);
 	}
