@@ -43,7 +43,7 @@ public class GameManager : MonoBehaviour
 		ClickEvent.SetOnClickEvent(GO["ArrowRight"], () => MoveRoom(UserData.nowRoomNumber + 1));
 		ClickEvent.SetOnClickEvent(GO["ArrowBack"], () => MoveRoom(backRoomNumber[UserData.nowRoomNumber]));
 		ClickEvent.SetOnClickEvent(GO["TextArea"], HideTapText);
-		ClickEvent.SetOnClickEvent(GO["ButtonHint"], () => LayoutController.OpenPopup<HintController>(GO["PopupHint"]));
+		ClickEvent.SetOnClickEvent(GO["ButtonHint"], () => LayoutController.OpenLayout<HintController>(GO["PopupHint"]));
 		// 部屋を移動するときに使用されてしまうため、ローカル変数に格納して使用する
 		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
 			int i_Copy = i;
@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
 
 		if (!UserData.GetFlag("TutorialFinish")) {
 			UserData.showPopup = true;
-			Tutorial1Controller tutorial = LayoutController.OpenPopup<Tutorial1Controller>(GO["PopupTutorial1"]);
+			Tutorial1Controller tutorial = LayoutController.OpenLayout<Tutorial1Controller>(GO["PopupTutorial1"]);
 			ClickEvent.SetOnClickEvent(tutorial.gameObject, tutorial.OnClickTutorial);
 		}
 	}
@@ -90,11 +90,13 @@ public class GameManager : MonoBehaviour
 		ShowLayout(room);
 	}
 
+	/// <summary>
+	/// A close-up starts anew from its template on every visit; what it keeps comes from the flags.
+	/// </summary>
 	public void ShowDetail(string detailName)
 	{
 		CloseDetail();
-		detail = GO["Detail" + detailName];
-		ShowLayout(detail);
+		detail = LayoutController.OpenLayout<LayoutController>(GO["Detail" + detailName]).gameObject;
 	}
 
 	/// <summary>
@@ -109,7 +111,7 @@ public class GameManager : MonoBehaviour
 	private void CloseDetail()
 	{
 		if (detail != null) {
-			detail.SetActive(false);
+			Destroy(detail);
 			detail = null;
 		}
 	}
@@ -148,7 +150,7 @@ public class GameManager : MonoBehaviour
 			emptyBagNumber++;
 		}
 		if (!GO.ContainsKey("Item" + emptyBagNumber)) {
-			ItemMaxController itemMax = LayoutController.OpenPopup<ItemMaxController>(GO["PopupItemMax"]);
+			ItemMaxController itemMax = LayoutController.OpenLayout<ItemMaxController>(GO["PopupItemMax"]);
 			ClickEvent.SetOnClickEvent(itemMax.gameObject, itemMax.Hide);
 			return;
 		}
@@ -211,7 +213,7 @@ public class GameManager : MonoBehaviour
 	private void OpenPopupGetItem()
 	{
 		UserData.showPopup = true;
-		GetItemController getItem = LayoutController.OpenPopup<GetItemController>(GO["PopupGetItem"]);
+		GetItemController getItem = LayoutController.OpenLayout<GetItemController>(GO["PopupGetItem"]);
 		ClickEvent.SetOnClickEvent(getItem.transform.Find("ButtonBatsu").gameObject, getItem.Hide);
 	}
 

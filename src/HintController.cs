@@ -79,11 +79,11 @@ public class HintController : LayoutController
 	private void OnClickAnswer()
 	{
 		if (IronSource.Agent.isRewardedVideoAvailable()) {
-			ShowMovieController showMovie = OpenPopup<ShowMovieController>(gameManager.GO["PopupShowMovie"]);
+			ShowMovieController showMovie = OpenLayout<ShowMovieController>(gameManager.GO["PopupShowMovie"]);
 			ClickEvent.SetOnClickEvent(showMovie.transform.Find("ButtonShow").gameObject, showMovie.OnClickShow);
 			ClickEvent.SetOnClickEvent(showMovie.transform.Find("ButtonBatsu").gameObject, showMovie.Hide);
 		} else {
-			NoMovieController noMovie = OpenPopup<NoMovieController>(gameManager.GO["PopupNoMovie"]);
+			NoMovieController noMovie = OpenLayout<NoMovieController>(gameManager.GO["PopupNoMovie"]);
 			ClickEvent.SetOnClickEvent(noMovie.transform.Find("ButtonBatsu").gameObject, noMovie.Hide);
 		}
 	}

@@ -18,10 +18,10 @@ public class LayoutController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// ポップアップを開く: the template stays hidden in the scene and a copy of it is shown, so the
-	/// popup's Hide can destroy its own object.
+	/// Opens a popup or close-up: the template stays hidden in the scene and a copy of it is shown,
+	/// which is destroyed when it closes.
 	/// </summary>
-	public static T OpenPopup<T>(GameObject template) where T : LayoutController
+	public static T OpenLayout<T>(GameObject template) where T : LayoutController
 	{
 		GameObject popup = Instantiate(template, template.transform.parent);
 		popup.SetActive(true);

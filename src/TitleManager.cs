@@ -31,14 +31,14 @@ public class TitleManager : MonoBehaviour
 			LayoutController.ChangeScene("MangaScene");
 			return;
 		}
-		ContinueController popup = LayoutController.OpenPopup<ContinueController>(titleGO["PopupContinue"]);
+		ContinueController popup = LayoutController.OpenLayout<ContinueController>(titleGO["PopupContinue"]);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonYes").gameObject, popup.OnClickButtonYes);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonNo").gameObject, popup.OnClickButtonNo);
 	}
 
 	public void OpenPopupReview()
 	{
-		ReviewController popup = LayoutController.OpenPopup<ReviewController>(titleGO["PopupReview"]);
+		ReviewController popup = LayoutController.OpenLayout<ReviewController>(titleGO["PopupReview"]);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonReview").gameObject, popup.OnClickButtonReview);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonLater").gameObject, popup.Hide);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonNotShow").gameObject, popup.OnClickButtonNotShow);
@@ -46,7 +46,7 @@ public class TitleManager : MonoBehaviour
 
 	private void OpenPopupSynopsis()
 	{
-		SynopsisController popup = LayoutController.OpenPopup<SynopsisController>(titleGO["PopupSynopsis"]);
+		SynopsisController popup = LayoutController.OpenLayout<SynopsisController>(titleGO["PopupSynopsis"]);
 		ClickEvent.SetOnClickEvent(popup.transform.Find("ButtonBatsu").gameObject, popup.Hide);
 	}
 }

@@ -62,7 +62,7 @@ public class GameTests : World
 		StartGame();
 
 		Tap("Lever");
-		Assert.True(Shown("DetailLever"));
+		Assert.True(Shown("DetailLever(Clone)"));
 		Assert.Equal("", Arrows());
 		Tap("YellowBall");
 		Assert.Equal("黄色い玉を手に入れた", Text());
@@ -72,7 +72,7 @@ public class GameTests : World
 		Assert.False(Shown("TextArea"));
 
 		Tap("ButtonBatsu");
-		Assert.False(Shown("DetailLever"));
+		Assert.False(Shown("DetailLever(Clone)"));
 		Assert.True(Shown("Lever2"));
 		Assert.False(Shown("Lever1"));
 		Assert.Equal("R", Arrows());
@@ -178,7 +178,7 @@ public class GameTests : World
 		Assert.Equal(24, Bag()[0]);
 		Assert.Equal("鉄の破片を手に入れた", Text());
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailFire", "ButtonBatsu");
+		TapIn("DetailFire(Clone)", "ButtonBatsu");
 		Tap("EvilAura");
 		Assert.Equal("邪気が邪魔して進めない", Text());
 
