@@ -24,7 +24,7 @@ public class RulesTests : World
 
 	private static void Press(params int[] buttons)
 	{
-		foreach (int button in buttons) { TapIn("DetailLightningQuest", "Button" + button); }
+		foreach (int button in buttons) { TapIn("DetailLightningQuest(Clone)", "Button" + button); }
 	}
 
 	private static float Angle(string parent, string name)
@@ -40,12 +40,12 @@ public class RulesTests : World
 		Assert.Equal(10, Room());
 		Assert.Equal("B", Arrows());
 		Tap("StatueStandLeft");
-		Assert.True(Shown("DetailStatueLeft"));
-		TapIn("DetailStatueLeft", "ButtonBatsu");
+		Assert.True(Shown("DetailStatueLeft(Clone)"));
+		TapIn("DetailStatueLeft(Clone)", "ButtonBatsu");
 		Tap("StatueStandRight");
-		Assert.True(Shown("DetailStatueRight"));
-		TapIn("DetailStatueRight", "ButtonBatsu");
-		Assert.False(Shown("DetailStatueRight"));
+		Assert.True(Shown("DetailStatueRight(Clone)"));
+		TapIn("DetailStatueRight(Clone)", "ButtonBatsu");
+		Assert.False(Shown("DetailStatueRight(Clone)"));
 		Tap("DoorClose");
 		Assert.False(Shown("DoorOpen"));
 
@@ -53,7 +53,7 @@ public class RulesTests : World
 		Press(1, 2, 4, 8, 6, 3, 7, 5);
 		Assert.True(UserData.GetFlag("LightningQuestClear"));
 		Assert.Equal("ドラゴンが叫んだ", Text());
-		Assert.False(Shown("DetailLightningQuest"));
+		Assert.False(Shown("DetailLightningQuest(Clone)"));
 		Assert.False(Shown("QuestClearBefore"));
 		Assert.False(Shown("WhiteCat"));
 
@@ -134,16 +134,16 @@ public class RulesTests : World
 		StartInRoom(7);
 
 		Tap("CageDoorClose");
-		foreach (int button in new[] { 1, 3, 4, 2, 3, 3 }) { TapIn("DetailCageQuest", "Button" + button); }
-		TapIn("DetailCageQuest", "ButtonOK");
+		foreach (int button in new[] { 1, 3, 4, 2, 3, 3 }) { TapIn("DetailCageQuest(Clone)", "Button" + button); }
+		TapIn("DetailCageQuest(Clone)", "ButtonOK");
 		Assert.Equal("ハズレにゃ", Text());
 		Assert.False(UserData.GetFlag("CageQuestClear"));
 
-		TapIn("DetailCageQuest", "Button1");
-		TapIn("DetailCageQuest", "ButtonBatsu");
+		TapIn("DetailCageQuest(Clone)", "Button1");
+		TapIn("DetailCageQuest(Clone)", "ButtonBatsu");
 		Tap("CageDoorClose");
-		foreach (int button in new[] { 1, 3, 4, 2, 3 }) { TapIn("DetailCageQuest", "Button" + button); }
-		TapIn("DetailCageQuest", "ButtonOK");
+		foreach (int button in new[] { 1, 3, 4, 2, 3 }) { TapIn("DetailCageQuest(Clone)", "Button" + button); }
+		TapIn("DetailCageQuest(Clone)", "ButtonOK");
 		Assert.Equal("正解にゃ", Text());
 		Assert.True(UserData.GetFlag("CageQuestClear"));
 	}
@@ -162,8 +162,8 @@ public class RulesTests : World
 		float[] angles = new float[4];
 		for (int i = 0; i < 4; i++)
 		{
-			TapIn("DetailCircleQuest", "Button1");
-			angles[i] = Angle("DetailCircleQuest", "Gear1");
+			TapIn("DetailCircleQuest(Clone)", "Button1");
+			angles[i] = Angle("DetailCircleQuest(Clone)", "Gear1");
 		}
 		Assert.Equal(new float[] { -90, -180, -270, 0 }, angles);
 		Assert.Equal(1, UserData.GetCircleQuestAnswer(1));
@@ -178,7 +178,7 @@ public class RulesTests : World
 		Tap("Skull");
 		Tap("Front1");
 		Assert.Equal(150, GameObject.Find("Skull1").transform.localPosition.y);
-		TapIn("DetailSkull", "ButtonBatsu");
+		TapIn("DetailSkull(Clone)", "ButtonBatsu");
 		Tap("ArrowLeft");
 		Tap("ArrowRight");
 
@@ -208,22 +208,22 @@ public class RulesTests : World
 		Tap("ArrowRight");
 
 		Tap("Door");
-		Assert.Equal(-90, Angle("DetailDoorQuest", "Panel1"));
-		Assert.Equal(-135, Angle("DetailDoorQuest", "Panel4"));
-		TapIn("DetailDoorQuest", "Panel4");
-		TapIn("DetailDoorQuest", "ButtonBatsu");
+		Assert.Equal(-90, Angle("DetailDoorQuest(Clone)", "Panel1"));
+		Assert.Equal(-135, Angle("DetailDoorQuest(Clone)", "Panel4"));
+		TapIn("DetailDoorQuest(Clone)", "Panel4");
+		TapIn("DetailDoorQuest(Clone)", "ButtonBatsu");
 		Tap("Door");
-		Assert.Equal(-180, Angle("DetailDoorQuest", "Panel4"));
-		TapIn("DetailDoorQuest", "ButtonOK");
+		Assert.Equal(-180, Angle("DetailDoorQuest(Clone)", "Panel4"));
+		TapIn("DetailDoorQuest(Clone)", "ButtonOK");
 		Assert.Equal("正解にゃ", Text());
 		Assert.True(UserData.GetFlag("DoorQuestClear"));
 
-		TapIn("DetailDoorQuest", "ButtonBatsu");
+		TapIn("DetailDoorQuest(Clone)", "ButtonBatsu");
 		Tap("Door");
 		Tap("CircleQuest");
-		Assert.Equal(new float[] { -180, -90, -180 }, new[] { Angle("DetailCircleQuest", "Gear1"), Angle("DetailCircleQuest", "Gear2"),
-			Angle("DetailCircleQuest", "Gear3") });
-		TapIn("DetailCircleQuest", "Button3");
+		Assert.Equal(new float[] { -180, -90, -180 }, new[] { Angle("DetailCircleQuest(Clone)", "Gear1"), Angle("DetailCircleQuest(Clone)", "Gear2"),
+			Angle("DetailCircleQuest(Clone)", "Gear3") });
+		TapIn("DetailCircleQuest(Clone)", "Button3");
 		Assert.True(UserData.GetFlag("CircleQuestClear"));
 		Assert.Equal(-125, GameObject.Find("Gear3").transform.localPosition.y);
 	}
@@ -235,7 +235,7 @@ public class RulesTests : World
 
 		Tap("LightningQuest");
 		Press(1, 2, 4);
-		TapIn("DetailLightningQuest", "ButtonBatsu");
+		TapIn("DetailLightningQuest(Clone)", "ButtonBatsu");
 		Tap("LightningQuest");
 		Assert.True(Shown("ButtonPush4"));
 		Assert.False(Shown("Button4"));
