@@ -66,7 +66,7 @@ public static class Rooms
 	public static void Room6(GameObject game)
 	{
 		Host.Layout<Room6Controller>(game, "Room6", "Door", "DoorQuest1", "-DoorQuest2");
-		Host.Layout<DetailDoorQuestController>(game, "DetailDoorQuest", Numbered("Panel", 4, "ButtonBatsu", "Hole", "ButtonOK"));
+		Host.Layout<DetailDoorQuestController>(game, "DetailDoorQuest", "Panel1", "-Panel2", "Panel3", "Panel4", "ButtonBatsu", "Hole", "ButtonOK");
 	}
 
 	public static void Room7(GameObject game)
@@ -88,7 +88,7 @@ public static class Rooms
 		Host.Layout<Room8Controller>(game, "Room8", "WoodBox", "CircleQuest", "MonumentBase", "Box1", "-Box2", "-Box3", "Bottle", "CircleQuest1",
 			"-CircleQuest3", "-CircleQuest4", "Ring1", "-Ring2", "Plate1", "-Plate2");
 		Host.Layout<DetailWoodBoxController>(game, "DetailWoodBox", "ButtonBatsu", "Cane", "Bottle");
-		Host.Layout<DetailCircleQuestController>(game, "DetailCircleQuest", Numbered("Button", 3, "Gear1", "Gear2", "Gear3", "ButtonBatsu", "-JewelGreen"));
+		Host.Layout<DetailCircleQuestController>(game, "DetailCircleQuest", Numbered("Button", 3, "Gear1", "Gear2", "Gear3", "ButtonBatsu", "JewelGreen"));
 		Host.Layout<DetailMonument2Controller>(game, "DetailMonument2", "ButtonBatsu", "Ring1", "-Ring2", "Plate1");
 	}
 
