@@ -37,15 +37,15 @@ public class Room5To8Tests : World
 		Tap("JewelRed");
 		Assert.Equal("赤水晶を手に入れた！", Text());
 		Assert.False(Shown("JewelRed"));
-		TapIn("DetailBoxQuest", "ButtonBatsu");
+		TapIn("DetailBoxQuest(Clone)", "ButtonBatsu");
 
 		Select(28);
 		foreach (string plate in new[] { "PlateLeft", "PlateRight" })
 		{
 			Tap(plate);
 			Tap("Star");
-			Assert.Equal(1f, In("Detail" + plate, "Star").GetComponent<SpriteRenderer>().color.a);
-			TapIn("Detail" + plate, "ButtonBatsu");
+			Assert.Equal(1f, In("Detail" + plate + "(Clone)", "Star").GetComponent<SpriteRenderer>().color.a);
+			TapIn("Detail" + plate + "(Clone)", "ButtonBatsu");
 		}
 
 		Tap("SpiderNet1");
@@ -64,7 +64,7 @@ public class Room5To8Tests : World
 		Assert.False(Shown("SpiderNet1"));
 
 		Tap("PrisonBase");
-		Assert.False(Shown("DetailStatue"));
+		Assert.False(Shown("DetailStatue(Clone)"));
 		Select(16);
 		Tap("PrisonDoorClose");
 		Assert.Equal("ここの鍵ではないようだ", Text());
@@ -81,9 +81,9 @@ public class Room5To8Tests : World
 		Select(20);
 		Tap("Water");
 		Assert.Equal("聖水を手に入れた", Text());
-		TapIn("DetailStatue", "Ring2");
+		TapIn("DetailStatue(Clone)", "Ring2");
 		Assert.Equal("星の指輪を手に入れた", Text());
-		TapIn("DetailStatue", "ButtonBatsu");
+		TapIn("DetailStatue(Clone)", "ButtonBatsu");
 		Assert.False(Shown("Ring2"));
 		Assert.Equal(new[] { 28, 16, 23, 22, 26, 27, 0, 0 }, Bag());
 	}
@@ -101,7 +101,7 @@ public class Room5To8Tests : World
 		Select(18);
 		Tap("Base");
 		TapTimes("Plate1", 10);
-		TapIn("DetailBoxQuest", "ButtonBatsu");
+		TapIn("DetailBoxQuest(Clone)", "ButtonBatsu");
 		Tap("BoxRight");
 		Assert.Equal("DetailRedCharacterQuest_Number1", Go("Plate1").GetComponent<SpriteRenderer>().sprite.name);
 		Tap("ButtonOK");
@@ -141,7 +141,7 @@ public class Room5To8Tests : World
 		Assert.Equal("正解にゃ", Text());
 		Assert.True(UserData.GetFlag("DoorQuestClear"));
 		Tap("ButtonOK");
-		Assert.False(Shown("DetailDoorQuest"));
+		Assert.False(Shown("DetailDoorQuest(Clone)"));
 		Assert.True(Shown("DoorQuest2"));
 		Assert.Equal(new int[8], Bag());
 
@@ -187,7 +187,7 @@ public class Room5To8Tests : World
 		Assert.Equal(7, Room());
 		Assert.Equal("L", Arrows());
 		Tap("WallHoleCollider");
-		Assert.False(Shown("DetailWallHole"));
+		Assert.False(Shown("DetailWallHole(Clone)"));
 		Tap("CageDoorClose");
 		foreach (int button in new[] { 1, 3, 4, 2, 3 }) { Tap("Button" + button); }
 		Tap("ButtonOK");
@@ -200,16 +200,16 @@ public class Room5To8Tests : World
 		Assert.True(UserData.GetFlag("MoveFairy"));
 
 		Tap("WallHoleCollider");
-		TapIn("DetailWallHole", "Fairy");
+		TapIn("DetailWallHole(Clone)", "Fairy");
 		Assert.Equal("何かを伝えたいようだ", Text());
 		Tap("Block");
 		Tap("Hole");
 		Assert.Equal("これは何だろう？", Text());
 		Assert.False(Shown("Button"));
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailWallHole", "Fairy");
+		TapIn("DetailWallHole(Clone)", "Fairy");
 		Assert.Equal("感謝しているようだ", Text());
-		TapIn("DetailWallHole", "ButtonBatsu");
+		TapIn("DetailWallHole(Clone)", "ButtonBatsu");
 		Assert.True(Shown("WallHole"));
 		Assert.Equal(300f, fairy.transform.localPosition.x);
 
@@ -223,10 +223,10 @@ public class Room5To8Tests : World
 		Tap("Key");
 		Assert.Equal("鍵を手に入れた", Text());
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailSkull", "ButtonBatsu");
+		TapIn("DetailSkull(Clone)", "ButtonBatsu");
 
 		Tap("MonumentText");
-		TapIn("DetailMonumentText", "ButtonBatsu");
+		TapIn("DetailMonumentText(Clone)", "ButtonBatsu");
 		Give(21, 22, 23);
 		Tap("MonumentBase");
 		foreach (int jewel in new[] { 21, 22, 23 })
@@ -236,7 +236,7 @@ public class Room5To8Tests : World
 		}
 		Assert.Equal("台座が！！", Text());
 		Assert.True(Shown("Green2") && Shown("Blue2") && Shown("Red2") && Shown("Shine"));
-		TapIn("DetailMonument", "ButtonBatsu");
+		TapIn("DetailMonument(Clone)", "ButtonBatsu");
 		Assert.True(Shown("MonumentShine") && Shown("MonumentGreen2") && Shown("MonumentBlue2") && Shown("MonumentRed2"));
 		Assert.EndsWith("mono_in mono_in ground_rumble pyoko", Sounds());
 		Assert.Equal(new[] { 17, 16, 0, 0, 0, 0, 0, 0 }, Bag());
@@ -266,12 +266,12 @@ public class Room5To8Tests : World
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
 
 		Tap("WoodBox");
-		TapIn("DetailWoodBox", "Cane");
+		TapIn("DetailWoodBox(Clone)", "Cane");
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailWoodBox", "Bottle");
+		TapIn("DetailWoodBox(Clone)", "Bottle");
 		Assert.Equal("瓶を手に入れた", Text());
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailWoodBox", "ButtonBatsu");
+		TapIn("DetailWoodBox(Clone)", "ButtonBatsu");
 		Assert.False(Shown("Bottle"));
 
 		Tap("CircleQuest");
@@ -285,20 +285,20 @@ public class Room5To8Tests : World
 		Tap("JewelGreen");
 		Assert.Equal("緑水晶を手に入れた！", Text());
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailCircleQuest", "ButtonBatsu");
+		TapIn("DetailCircleQuest(Clone)", "ButtonBatsu");
 		Assert.True(Shown("CircleQuest4"));
 
 		Tap("MonumentBase");
-		TapIn("DetailMonument2", "Plate1");
+		TapIn("DetailMonument2(Clone)", "Plate1");
 		Assert.DoesNotContain(28, Bag());
 		Select(27);
-		TapIn("DetailMonument2", "Ring1");
+		TapIn("DetailMonument2(Clone)", "Ring1");
 		Assert.Equal("石碑が反応した！", Text());
-		Assert.Equal(-10f, In("DetailMonument2", "Plate1").transform.eulerAngles.z);
-		TapIn("DetailMonument2", "Plate1");
+		Assert.Equal(-10f, In("DetailMonument2(Clone)", "Plate1").transform.eulerAngles.z);
+		TapIn("DetailMonument2(Clone)", "Plate1");
 		Assert.Equal("星の石板を手に入れた", Text());
 		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
-		TapIn("DetailMonument2", "ButtonBatsu");
+		TapIn("DetailMonument2(Clone)", "ButtonBatsu");
 		Assert.True(Shown("Ring2") && Shown("Plate2"));
 		Assert.Equal(new[] { 16, 18, 19, 20, 21, 28, 0, 0 }, Bag());
 	}

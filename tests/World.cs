@@ -55,9 +55,10 @@ public abstract class World : IDisposable
 		return game;
 	}
 
+	/// <summary>The object of that name, the shown one first.</summary>
 	protected static GameObject Go(string name)
 	{
-		return Host.Find(GameObject.Find("GameManager") ?? GameObject.Find("TitleManager"), name);
+		return GameObject.Find(name) ?? Host.Find(GameObject.Find("GameManager") ?? GameObject.Find("TitleManager"), name);
 	}
 
 	/// <summary>Taps the shown object of that name.</summary>
