@@ -155,6 +155,8 @@ public class GameTests : World
 		Tap("ButtonAnswer");
 		TapIn("PopupShowMovie(Clone)", "ButtonShow");
 		Assert.False(Shown("PopupShowMovie(Clone)"));
+		Assert.False(GameObject.Find("SoundSE").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0f, GameObject.Find("SoundBGM").GetComponent<AudioSource>().volume);
 		Assert.StartsWith("「星の石版」を「炎」と「水」", Text("HintText"));
 	}
 
