@@ -30,9 +30,11 @@ public static class Rooms
 
 	public static void Room3(GameObject game)
 	{
-		Host.Layout<Room3Controller>(game, "Room3", "ArchPanel", "Pillar1", "-Pillar2", "-Rod1", "-Rod2", "Sword1", "Sword2", "TreasureBox1", "TreasureBox2",
-			"-TreasureBox3", "-TreasureBox4", "DevilRight1", "-DevilRight2", "-DevilLeft1", "DevilLeft2", "ArchQuest1", "-ArchQuest2", "-ArchQuest3",
-			"-ArchQuest4", "PillarDevilFace", "FireBefore", "-FireAfter");
+		GameObject room = Host.Layout<Room3Controller>(game, "Room3", "ArchPanel", "Pillar1", "-Pillar2", "-Rod1", "-Rod2", "DevilRight1", "-DevilRight2",
+			"-DevilLeft1", "DevilLeft2", "ArchQuest1", "-ArchQuest2", "-ArchQuest3", "-ArchQuest4", "PillarDevilFace", "FireBefore", "-FireAfter");
+		// Out of reach ("FireBefore" text) until the horn: the sword and the box are shown with FireAfter.
+		Host.Sprites(Host.Find(room, "FireBefore"), "Sword1", "TreasureBox1");
+		Host.Sprites(Host.Find(room, "FireAfter"), "Sword2", "TreasureBox2", "-TreasureBox3", "-TreasureBox4");
 		Host.Layout<DetailArchPanelController>(game, "DetailArchPanel", "ButtonBatsu", "QuestBase", "-BallYellow", "DevilLeft", "DevilRight", "DevilRight1",
 			"-DevilRight2", "-DevilLeft1", "DevilLeft2", "QuestPanel1", "PanelFront");
 		Host.Layout<DetailArchQuestController>(game, "DetailArchQuest", Numbered("Panel", 4, "ButtonBatsu", "ButtonOK"));
