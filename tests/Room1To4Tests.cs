@@ -59,7 +59,7 @@ public class Room1To4Tests : World
 		Tap("YellowBall");
 		Tap("BallCollider");
 		Assert.Equal("レバーは固くて動かない", Text());
-		Close("DetailLever");
+		Close("DetailLever(Clone)");
 
 		Tap("PillarQuest");
 		Tap("Slime");
@@ -67,12 +67,12 @@ public class Room1To4Tests : World
 		Select(8);
 		Tap("Slime");
 		Assert.Equal("何かが飛び出てきた", Text());
-		Close("DetailPillarQuest");
+		Close("DetailPillarQuest(Clone)");
 		Assert.True(Shown("Slime"));
 		GameObject slime = GameObject.Find("SlimeAnimation");
 		slime.SendMessage("StartAnimation");
 		Tap("Lever");
-		Assert.False(Shown("DetailLever"));
+		Assert.False(Shown("DetailLever(Clone)"));
 		slime.SendMessage("EndAnimation");
 		Assert.True(UserData.GetFlag("EscapeSlime"));
 		Tap("ArrowRight");
@@ -90,7 +90,7 @@ public class Room1To4Tests : World
 		foreach (int button in new[] { 4, 3, 2, 1 }) { Tap("Button" + button); }
 		Assert.Equal("正解にゃ", Text());
 		Tap("Button1");
-		Assert.False(Shown("DetailPillarQuest"));
+		Assert.False(Shown("DetailPillarQuest(Clone)"));
 		Tap("PillarQuest");
 		Assert.Equal("赤い玉を手に入れた", Text());
 		ClosePopup();
@@ -102,7 +102,7 @@ public class Room1To4Tests : World
 		Assert.Equal("ぴったりはまった", Text());
 		Tap("RedBall");
 		Assert.Equal("扉が開いた", Text());
-		Close("DetailLever");
+		Close("DetailLever(Clone)");
 		Assert.True(Shown("Lever4"));
 		Assert.Equal(Items(1, 9), Bag());
 		Tap("DoorOpen");
@@ -127,7 +127,7 @@ public class Room1To4Tests : World
 		Assert.Equal("悪魔像を手に入れた", Text());
 		ClosePopup();
 		Assert.False(Shown("Devil"));
-		Close("DetailFloorDoor");
+		Close("DetailFloorDoor(Clone)");
 
 		Tap("WindowBase");
 		Tap("Cloth");
@@ -136,7 +136,7 @@ public class Room1To4Tests : World
 		Select(13);
 		Tap("Front");
 		Assert.True(Shown("Poster"));
-		Close("DetailWindow");
+		Close("DetailWindow(Clone)");
 		Assert.True(Shown("Window3"));
 
 		Tap("WallQuest");
@@ -166,7 +166,7 @@ public class Room1To4Tests : World
 		Assert.False(Shown("Sword2"));
 		Tap("ArchPanel");
 		Tap("QuestBase");
-		Assert.False(Shown("DetailArchQuest"));
+		Assert.False(Shown("DetailArchQuest(Clone)"));
 		Select(3);
 		Tap("DevilRight");
 		Assert.Equal("背後から物音がした", Text());
@@ -177,7 +177,7 @@ public class Room1To4Tests : World
 		Tap("BallYellow");
 		Assert.Equal("黄色い玉を手に入れた", Text());
 		ClosePopup();
-		Close("DetailArchPanel");
+		Close("DetailArchPanel(Clone)");
 		Assert.True(Shown("ArchQuest4"));
 
 		Select(2);
@@ -201,14 +201,14 @@ public class Room1To4Tests : World
 		Tap("Dirt1");
 		Assert.True(Shown("NumberRight"));
 		Assert.Equal(Items(6, 11), Bag());
-		Close("DetailDevilRight");
+		Close("DetailDevilRight(Clone)");
 		Tap("ArchPanel");
 		Tap("DevilRight");
 		Tap("Dirt1");
 		Assert.True(Shown("NumberLeft"));
 		Assert.Equal("polishing polishing", Sounds().Replace(" pyoko", ""));
 		Assert.Equal(Items(11), Bag());
-		Close("DetailDevilLeft");
+		Close("DetailDevilLeft(Clone)");
 
 		Assert.False(Shown("Sword1"));
 		Tap("Sword2");
@@ -238,7 +238,7 @@ public class Room1To4Tests : World
 		Select(5);
 		Tap("Hole3");
 		Assert.Equal("台座が！！", Text());
-		Close("DetailStairsTop");
+		Close("DetailStairsTop(Clone)");
 		Assert.True(Shown("Stairs"));
 		Tap("Rod");
 		Assert.Equal("こんぼうを手に入れた", Text());
@@ -257,7 +257,7 @@ public class Room1To4Tests : World
 		Select(9);
 		Tap("HornCollider");
 		Assert.True(Shown("Text2"));
-		Close("DetailMirror");
+		Close("DetailMirror(Clone)");
 		Assert.True(Shown("Mirror3"));
 
 		Select(10);
@@ -284,34 +284,34 @@ public class Room1To4Tests : World
 		foreach (int button in new[] { 4, 3, 1, 2, 4, 3, 2, 1 }) { Tap("Button" + button); }
 		Assert.Equal("正解にゃ", Text());
 		Assert.EndsWith("hazure pyoko pyoko pyoko pyoko answer", Sounds());
-		Close("DetailPillarQuest");
+		Close("DetailPillarQuest(Clone)");
 
 		Tap("ArrowRight");
 		Tap("WallQuest");
 		Taps("Panel1", 10);
 		Taps("Panel4", 3);
-		Close("DetailRedCharacterQuest");
+		Close("DetailRedCharacterQuest(Clone)");
 		Tap("WallQuest");
-		Assert.Equal("1003 1003", Panels("DetailRedCharacterQuest", UserData.GetRedCharacterQuestAnswer));
+		Assert.Equal("1003 1003", Panels("DetailRedCharacterQuest(Clone)", UserData.GetRedCharacterQuestAnswer));
 		Tap("ButtonOK");
 		Assert.Equal("ハズレにゃ", Text());
-		Assert.Equal("0000 0000", Panels("DetailRedCharacterQuest", UserData.GetRedCharacterQuestAnswer));
-		Close("DetailRedCharacterQuest");
+		Assert.Equal("0000 0000", Panels("DetailRedCharacterQuest(Clone)", UserData.GetRedCharacterQuestAnswer));
+		Close("DetailRedCharacterQuest(Clone)");
 
 		Tap("ArrowRight");
 		Tap("ArchPanel");
 		Tap("QuestBase");
-		Assert.Equal("1111 1111", Panels("DetailArchQuest", UserData.GetArchQuestAnswer));
+		Assert.Equal("1111 1111", Panels("DetailArchQuest(Clone)", UserData.GetArchQuestAnswer));
 		Code(1, 4, 2, 0);
 		Assert.Equal("ハズレにゃ", Text());
-		Assert.Equal("1111 1111", Panels("DetailArchQuest", UserData.GetArchQuestAnswer));
-		Close("DetailArchQuest");
+		Assert.Equal("1111 1111", Panels("DetailArchQuest(Clone)", UserData.GetArchQuestAnswer));
+		Close("DetailArchQuest(Clone)");
 
 		Tap("ArrowRight");
 		Tap("Quest1");
 		Code(3, 6, 5, 7);
 		Assert.Equal("ハズレにゃ", Text());
-		Assert.Equal("0000 0000", Panels("DetailStairsQuest", UserData.GetStairsQuestAnswer));
+		Assert.Equal("0000 0000", Panels("DetailStairsQuest(Clone)", UserData.GetStairsQuestAnswer));
 		Assert.False(UserData.GetFlag("StairsQuestClear"));
 	}
 
