@@ -178,16 +178,18 @@ public class RulesTests : World
 		Tap("Skull");
 		Tap("Front1");
 		Assert.Equal(150, GameObject.Find("Skull1").transform.localPosition.y);
+		Tap("Front1");
+		Assert.True(Shown("Back1"));
 		TapIn("DetailSkull(Clone)", "ButtonBatsu");
 		Tap("ArrowLeft");
 		Tap("ArrowRight");
 
 		Tap("Skull");
+		Assert.False(Shown("Back1"));
 		Tap("Key");
 		Assert.Equal(0, Bag()[0]);
 		Tap("Front1");
 		Assert.True(Shown("Front1"));
-		Assert.False(Shown("Back1"));
 		Tap("Key");
 		Assert.Equal(16, Bag()[0]);
 		Tap("Front1");
