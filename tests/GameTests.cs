@@ -141,7 +141,7 @@ public class GameTests : World
 		Assert.Equal("四角い箱の丸いくぼみ", Text("Title1"));
 		Tap("ButtonPrev");
 		Assert.Equal("四角い箱の丸いくぼみ", Text("Title1"));
-		for (int i = 0; i < 4; i++) { Tap("ButtonNext"); }
+		Taps("ButtonNext", 4);
 		Assert.Equal("ドラゴンの謎", Text("Title1"));
 		Assert.False(Shown("Title2"));
 
@@ -179,7 +179,7 @@ public class GameTests : World
 		Tap("Iron");
 		Assert.Equal(24, Bag()[0]);
 		Assert.Equal("鉄の破片を手に入れた", Text());
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailFire(Clone)", "ButtonBatsu");
 		Tap("EvilAura");
 		Assert.Equal("邪気が邪魔して進めない", Text());

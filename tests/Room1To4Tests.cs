@@ -14,11 +14,6 @@ public class Room1To4Tests : World
 		while (Room() < room) { Tap("ArrowRight"); }
 	}
 
-	private static void Taps(string name, int count)
-	{
-		for (int i = 0; i < count; i++) { Tap(name); }
-	}
-
 	/// <summary>Taps each panel that many times, then OK.</summary>
 	private static void Code(params int[] taps)
 	{
@@ -29,18 +24,13 @@ public class Room1To4Tests : World
 	/// <summary>The last digit of each panel's sprite in the close-up, and of each saved answer.</summary>
 	private static string Panels(string detail, Func<int, int> saved)
 	{
-		return string.Concat(Enumerable.Range(1, 4).Select(i => Host.Find(GameObject.Find(detail), "Panel" + i).GetComponent<SpriteRenderer>().sprite.name.Last()))
+		return string.Concat(Enumerable.Range(1, 4).Select(i => In(detail, "Panel" + i).GetComponent<SpriteRenderer>().sprite.name.Last()))
 			+ " " + string.Concat(Enumerable.Range(1, 4).Select(saved));
 	}
 
 	private static void Close(string detail)
 	{
 		TapIn(detail, "ButtonBatsu");
-	}
-
-	private static void ClosePopup()
-	{
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
 	}
 
 	private static int[] Items(params int[] items)

@@ -26,9 +26,9 @@ public class Room5To8Tests : World
 		Tap("Base");
 		Assert.True(Shown("Paint"));
 		Assert.Equal("flash", Sounds());
-		TapTimes("Plate1", 3);
-		TapTimes("Plate2", 8);
-		TapTimes("Plate3", 5);
+		Taps("Plate1", 3);
+		Taps("Plate2", 8);
+		Taps("Plate3", 5);
 		Assert.Equal("DetailRedCharacterQuest_Number8", Go("Plate2").GetComponent<SpriteRenderer>().sprite.name);
 		Tap("ButtonOK");
 		Assert.Equal("正解にゃ", Text());
@@ -100,7 +100,7 @@ public class Room5To8Tests : World
 		Assert.False(Shown("TextArea"));
 		Select(18);
 		Tap("Base");
-		TapTimes("Plate1", 10);
+		Taps("Plate1", 10);
 		TapIn("DetailBoxQuest(Clone)", "ButtonBatsu");
 		Tap("BoxRight");
 		Assert.Equal("DetailRedCharacterQuest_Number1", Go("Plate1").GetComponent<SpriteRenderer>().sprite.name);
@@ -109,9 +109,9 @@ public class Room5To8Tests : World
 		Assert.Equal("DetailRedCharacterQuest_Number0", Go("Plate1").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(0, UserData.GetWoodBoxQuestAnswer(1));
 
-		TapTimes("Plate1", 3);
-		TapTimes("Plate2", 8);
-		TapTimes("Plate3", 5);
+		Taps("Plate1", 3);
+		Taps("Plate2", 8);
+		Taps("Plate3", 5);
 		Tap("ButtonOK");
 		Assert.Equal("正解にゃ", Text());
 	}
@@ -133,9 +133,9 @@ public class Room5To8Tests : World
 		Assert.True(Shown("Panel2"));
 		Assert.False(Shown("Hole"));
 		Assert.Equal("mono_in", Sounds());
-		TapTimes("Panel1", 2);
+		Taps("Panel1", 2);
 		Tap("Panel3");
-		TapTimes("Panel4", 4);
+		Taps("Panel4", 4);
 		Assert.Equal(-90f, Go("Panel1").transform.eulerAngles.z);
 		Tap("ButtonOK");
 		Assert.Equal("正解にゃ", Text());
@@ -167,7 +167,7 @@ public class Room5To8Tests : World
 
 		Select(17);
 		Tap("Hole");
-		TapTimes("Panel1", 9);
+		Taps("Panel1", 9);
 		Assert.Equal(2, UserData.GetDoorQuestAnswer(1));
 		Assert.Equal(-45f, Go("Panel1").transform.eulerAngles.z);
 		Tap("ButtonOK");
@@ -183,7 +183,7 @@ public class Room5To8Tests : World
 		UserData.SetInt("nowStageNumber", 2);
 		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room7(game); Rooms.Room9(game); });
 
-		TapTimes("ArrowRight", 2);
+		Taps("ArrowRight", 2);
 		Assert.Equal(7, Room());
 		Assert.Equal("L", Arrows());
 		Tap("WallHoleCollider");
@@ -206,7 +206,7 @@ public class Room5To8Tests : World
 		Tap("Hole");
 		Assert.Equal("これは何だろう？", Text());
 		Assert.False(Shown("Button"));
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailWallHole(Clone)", "Fairy");
 		Assert.Equal("感謝しているようだ", Text());
 		TapIn("DetailWallHole(Clone)", "ButtonBatsu");
@@ -222,7 +222,7 @@ public class Room5To8Tests : World
 		Assert.True(Shown("Back1"));
 		Tap("Key");
 		Assert.Equal("鍵を手に入れた", Text());
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailSkull(Clone)", "ButtonBatsu");
 
 		Tap("MonumentText");
@@ -263,28 +263,28 @@ public class Room5To8Tests : World
 		Tap("Box2");
 		Assert.Equal("魔法の粉を手に入れた", Text());
 		Assert.True(Shown("Box3"));
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 
 		Tap("WoodBox");
 		TapIn("DetailWoodBox(Clone)", "Cane");
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailWoodBox(Clone)", "Bottle");
 		Assert.Equal("瓶を手に入れた", Text());
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailWoodBox(Clone)", "ButtonBatsu");
 		Assert.False(Shown("Bottle"));
 
 		Tap("CircleQuest");
 		Tap("JewelGreen");
 		Assert.DoesNotContain(21, Bag());
-		TapTimes("Button1", 2);
+		Taps("Button1", 2);
 		Tap("Button2");
-		TapTimes("Button3", 3);
+		Taps("Button3", 3);
 		Assert.Equal("正解にゃ", Text());
 		Assert.Equal(-125f, Go("Gear3").transform.localPosition.y);
 		Tap("JewelGreen");
 		Assert.Equal("緑水晶を手に入れた！", Text());
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailCircleQuest(Clone)", "ButtonBatsu");
 		Assert.True(Shown("CircleQuest4"));
 
@@ -297,19 +297,9 @@ public class Room5To8Tests : World
 		Assert.Equal(-10f, In("DetailMonument2(Clone)", "Plate1").transform.eulerAngles.z);
 		TapIn("DetailMonument2(Clone)", "Plate1");
 		Assert.Equal("星の石板を手に入れた", Text());
-		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
+		ClosePopup();
 		TapIn("DetailMonument2(Clone)", "ButtonBatsu");
 		Assert.True(Shown("Ring2") && Shown("Plate2"));
 		Assert.Equal(new[] { 16, 18, 19, 20, 21, 28, 0, 0 }, Bag());
-	}
-
-	private static void TapTimes(string name, int times)
-	{
-		for (int i = 0; i < times; i++) { Tap(name); }
-	}
-
-	private static GameObject In(string parent, string name)
-	{
-		return Host.Find(GameObject.Find(parent), name);
 	}
 }

@@ -29,7 +29,7 @@ public class RulesTests : World
 
 	private static float Angle(string parent, string name)
 	{
-		return Host.Find(GameObject.Find(parent), name).transform.eulerAngles.z;
+		return In(parent, name).transform.eulerAngles.z;
 	}
 
 	[Fact]

@@ -69,10 +69,25 @@ public abstract class World : IDisposable
 		Host.Tap(go);
 	}
 
-	/// <summary>Taps the object of that name in the shown parent.</summary>
+	/// <summary>The object of that name in the shown parent.</summary>
+	protected static GameObject In(string parent, string name)
+	{
+		return Host.Find(GameObject.Find(parent), name);
+	}
+
 	protected static void TapIn(string parent, string name)
 	{
-		Host.Tap(Host.Find(GameObject.Find(parent), name));
+		Host.Tap(In(parent, name));
+	}
+
+	protected static void Taps(string name, int count)
+	{
+		for (int i = 0; i < count; i++) { Tap(name); }
+	}
+
+	protected static void ClosePopup()
+	{
+		TapIn("PopupGetItem(Clone)", "ButtonBatsu");
 	}
 
 	/// <summary>Selects an item through the bag, as a player does.</summary>
