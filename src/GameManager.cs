@@ -44,7 +44,7 @@ public class GameManager : MonoBehaviour
 		ClickEvent.SetOnClickEvent(GO["ArrowBack"], () => MoveRoom(backRoomNumber[UserData.nowRoomNumber]));
 		ClickEvent.SetOnClickEvent(GO["TextArea"], HideTapText);
 		ClickEvent.SetOnClickEvent(GO["ButtonHint"], () => LayoutController.OpenLayout<HintController>(GO["PopupHint"]));
-		// 部屋を移動するときに使用されてしまうため、ローカル変数に格納して使用する
+		// Each slot keeps its own number, as the rooms do with i_Copy.
 		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
 			int i_Copy = i;
 			ClickEvent.SetOnClickEvent(GO["Item" + i_Copy], () => OnClickItem(i_Copy));
