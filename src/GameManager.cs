@@ -26,6 +26,7 @@ public class GameManager : MonoBehaviour
 	private TapTextSettingBase tapText;
 	private GameObject room;
 	private GameObject detail;
+	private int itemBagCount;
 
 	void Start()
 	{
@@ -44,8 +45,12 @@ public class GameManager : MonoBehaviour
 		ClickEvent.SetOnClickEvent(GO["ArrowBack"], () => MoveRoom(backRoomNumber[UserData.nowRoomNumber]));
 		ClickEvent.SetOnClickEvent(GO["TextArea"], HideTapText);
 		ClickEvent.SetOnClickEvent(GO["ButtonHint"], () => LayoutController.OpenLayout<HintController>(GO["PopupHint"]));
+		// The bag has as many slots as the screen holds, Item1, Item2, ...
+		while (GO.ContainsKey("Item" + (itemBagCount + 1))) {
+			itemBagCount++;
+		}
 		// Each slot keeps its own number, as the rooms do with i_Copy.
-		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+		for (int i = 1; i <= itemBagCount; i++) {
 			int i_Copy = i;
 			ClickEvent.SetOnClickEvent(GO["Item" + i_Copy], () => OnClickItem(i_Copy));
 		}
@@ -146,10 +151,10 @@ public class GameManager : MonoBehaviour
 	public void GetItem(int itemNumber, bool isPopup = false)
 	{
 		int emptyBagNumber = 1;
-		while (GO.ContainsKey("Item" + emptyBagNumber) && UserData.GetItemNumber(emptyBagNumber) != 0) {
+		while (emptyBagNumber <= itemBagCount && UserData.GetItemNumber(emptyBagNumber) != 0) {
 			emptyBagNumber++;
 		}
-		if (!GO.ContainsKey("Item" + emptyBagNumber)) {
+		if (emptyBagNumber > itemBagCount) {
 			ItemMaxController itemMax = LayoutController.OpenLayout<ItemMaxController>(GO["PopupItemMax"]);
 			ClickEvent.SetOnClickEvent(itemMax.gameObject, itemMax.Hide);
 			return;
@@ -177,11 +182,12 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void LostItem(int itemNumber)
 	{
-		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+		for (int i = 1; i <= itemBagCount; i++) {
 			if (UserData.GetItemNumber(i) == itemNumber) {
-				for (int j = i; GO.ContainsKey("Item" + j); j++) {
-					UserData.SetItemNumber(j, GO.ContainsKey("Item" + (j + 1)) ? UserData.GetItemNumber(j + 1) : 0);
+				for (int j = i; j < itemBagCount; j++) {
+					UserData.SetItemNumber(j, UserData.GetItemNumber(j + 1));
 				}
+				UserData.SetItemNumber(itemBagCount, 0);
 				break;
 			}
 		}
@@ -219,7 +225,7 @@ public class GameManager : MonoBehaviour
 
 	private void DrawItemBag()
 	{
-		for (int i = 1; GO.ContainsKey("Item" + i); i++) {
+		for (int i = 1; i <= itemBagCount; i++) {
 			int itemNumber = UserData.GetItemNumber(i);
 			Image image = GO["Item" + i].GetComponent<Image>();
 			image.sprite = itemNumber == 0 ? null : iconAtlasSprite.GetSprite(itemSetting.GetItemData(itemNumber).itemImage);
