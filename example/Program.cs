@@ -46,6 +46,8 @@ public static class Program
 		Show("tap the text, then the close button");
 		Host.Tap(GameObject.Find("Item1"));
 		Show("tap the first bag slot");
+		Host.Tap(GameObject.Find("ArrowRight"));
+		Show("tap the right arrow");
 	}
 
 	/// <summary>What a player would see and hear after a step.</summary>

@@ -26,7 +26,7 @@ public class GameTests : World
 	{
 		UserData.SetFlag("OnClickLever");
 		UserData.SetFlag("DoorQuestClear");
-		StartGame(game => { Rooms.Room2(game); Rooms.Room5(game); Rooms.Room6(game); Rooms.Room8(game); });
+		StartGame();
 
 		Tap("ArrowRight");
 		Assert.Equal(2, Room());
@@ -49,7 +49,7 @@ public class GameTests : World
 	{
 		UserData.SetInt("nowStageNumber", 2);
 		UserData.SetItemNumber(1, 19);
-		StartGame(Rooms.Room5);
+		StartGame();
 
 		Assert.Equal(5, Room());
 		Assert.Equal("Item_19", Go("Item1").GetComponent<Image>().sprite.name);
@@ -81,7 +81,7 @@ public class GameTests : World
 	[Fact]
 	public void ItemIsSelectedByATapShownByASecondAndUsedUpUnlessKept()
 	{
-		StartGame(Rooms.Room2);
+		StartGame();
 		Give(1, 2, 3);
 
 		Select(2);
@@ -165,7 +165,7 @@ public class GameTests : World
 	{
 		UserData.SetInt("nowStageNumber", 2);
 		UserData.SetFlag("JewelAllSet");
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room7(game); Rooms.Room9(game); Rooms.Room10(game); });
+		StartGame();
 		Tap("ArrowRight");
 		Tap("ArrowRight");
 		Tap("FloorHole");

@@ -10,7 +10,7 @@ public class Room1To4Tests : World
 	private void Play(int room, params int[] bag)
 	{
 		for (int i = 0; i < bag.Length; i++) { UserData.SetItemNumber(i + 1, bag[i]); }
-		StartGame(game => { Rooms.Room1(game); Rooms.Room2(game); Rooms.Room3(game); Rooms.Room4(game); Rooms.Room5(game); });
+		StartGame();
 		while (Room() < room) { Tap("ArrowRight"); }
 	}
 

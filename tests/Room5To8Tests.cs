@@ -10,7 +10,6 @@ public class Room5To8Tests : World
 		UserData.SetInt("nowStageNumber", 2);
 		StartGame(game =>
 		{
-			Rooms.Room5(game);
 			foreach (string plate in new[] { "DetailPlateLeft", "DetailPlateRight" })
 			{
 				Host.Find(Host.Find(game, plate), "Star").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.3f);
@@ -20,6 +19,7 @@ public class Room5To8Tests : World
 		Assert.Equal(5, Room());
 
 		Tap("BoxRight");
+		Assert.False(Shown("JewelRed"));
 		Tap("Base");
 		Assert.Equal("何か書いてあるようだが読めない", Text());
 		Select(18);
@@ -92,7 +92,7 @@ public class Room5To8Tests : World
 	public void BoxCodeNeedsThePowderWrapsNineToOneIsKeptAndResetsOnAWrongTry()
 	{
 		UserData.SetInt("nowStageNumber", 2);
-		StartGame(Rooms.Room5);
+		StartGame();
 		Give(18);
 
 		Tap("BoxRight");
@@ -120,7 +120,7 @@ public class Room5To8Tests : World
 	public void Room6ButtonAndPanels3125ClearTheDoorThatLeadsToRoom8()
 	{
 		UserData.SetInt("nowStageNumber", 2);
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room8(game); });
+		StartGame();
 		Give(17);
 
 		Tap("ArrowRight");
@@ -154,7 +154,7 @@ public class Room5To8Tests : World
 	public void DoorPanelsTurnOnlyWithTheButtonWrapEightToOneAndResetOnAWrongTry()
 	{
 		UserData.SetInt("nowStageNumber", 2);
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); });
+		StartGame();
 		Give(17);
 
 		Tap("ArrowRight");
@@ -181,7 +181,7 @@ public class Room5To8Tests : World
 	public void Room7CageFreesTheFairyWallHoleButtonSkullKeyAndJewelsOpenTheFloorHole()
 	{
 		UserData.SetInt("nowStageNumber", 2);
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room7(game); Rooms.Room9(game); });
+		StartGame();
 
 		Taps("ArrowRight", 2);
 		Assert.Equal(7, Room());
@@ -250,7 +250,7 @@ public class Room5To8Tests : World
 		UserData.SetInt("nowStageNumber", 2);
 		UserData.SetFlag("DoorQuestClear");
 		UserData.SetFlag("UseItemButton");
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room8(game); });
+		StartGame();
 		Give(16, 27);
 
 		Tap("ArrowRight");

@@ -13,7 +13,7 @@ public class RulesTests : World
 		UserData.SetInt("nowStageNumber", 2);
 		UserData.SetFlag("JewelAllSet");
 		UserData.SetFlag("UseItemWater");
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room7(game); Rooms.Room9(game); Rooms.Room10(game); });
+		StartGame();
 		Tap("ArrowRight");
 		Tap("ArrowRight");
 		if (room == 7) { return; }
@@ -154,7 +154,7 @@ public class RulesTests : World
 		UserData.SetInt("nowStageNumber", 2);
 		UserData.SetFlag("DoorQuestClear");
 		UserData.SetFlag("UseItemButton");
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room8(game); });
+		StartGame();
 		Tap("ArrowRight");
 		Tap("Door");
 		Tap("CircleQuest");
@@ -206,7 +206,7 @@ public class RulesTests : World
 		for (int i = 1; i <= 4; i++) { UserData.SetDoorQuestAnswer(i, door[i - 1]); }
 		int[] gears = { 3, 2, 3 };
 		for (int i = 1; i <= 3; i++) { UserData.SetCircleQuestAnswer(i, gears[i - 1]); }
-		StartGame(game => { Rooms.Room5(game); Rooms.Room6(game); Rooms.Room8(game); });
+		StartGame();
 		Tap("ArrowRight");
 
 		Tap("Door");

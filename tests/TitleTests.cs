@@ -84,7 +84,6 @@ public class TitleTests : World
 	[Fact]
 	public void ContinueBringsBackTheSavedGame()
 	{
-		gameLayouts = Rooms.Room5;
 		UserData.SetFlag("TutorialFinish");
 		UserData.SetFlag("GetItemJewelBlue");
 		UserData.SetInt("nowStageNumber", 2);

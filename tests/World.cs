@@ -14,9 +14,6 @@ public abstract class World : IDisposable
 {
 	private readonly UnityEngine.Events.UnityAction<Scene, LoadSceneMode> build;
 
-	/// <summary>The rooms a loaded game scene gets beside room 1.</summary>
-	protected Action<GameObject> gameLayouts;
-
 	protected World()
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
@@ -35,7 +32,7 @@ public abstract class World : IDisposable
 		{
 			if (scene.name == "TitleScene") { Host.BuildTitleScene(); Host.Start(); }
 			if (scene.name == "MangaScene") { Host.BuildMangaScene(); Host.Start(); }
-			if (scene.name == "GameScene") { GameObject game = Host.BuildGameScene(); if (gameLayouts != null) { gameLayouts(game); } Host.Start(); }
+			if (scene.name == "GameScene") { Host.BuildGameScene(); Host.Start(); }
 		};
 		SceneManager.sceneLoaded += build;
 	}
@@ -45,7 +42,7 @@ public abstract class World : IDisposable
 		SceneManager.sceneLoaded -= build;
 	}
 
-	/// <summary>The game scene as a host builds it, with more layouts added by addLayouts, then Start.</summary>
+	/// <summary>The game scene as a host builds it, changed by addLayouts, then Start.</summary>
 	protected GameObject StartGame(Action<GameObject> addLayouts = null, bool tutorialFinish = true)
 	{
 		UserData.SetFlag("TutorialFinish", tutorialFinish);
