@@ -51,6 +51,34 @@ public class ItemSetting : MonoBehaviour
     /// </summary>
     public Dictionary<int, ItemSettingBase> itemSetting_Overseas = new Dictionary<int, ItemSettingBase>()
     {
+        {1, new ItemSettingBase(){itemNumber = 1, itemName = "Yellow Ball", itemText = "", itemImage = "Item_1", itemGetImage = "ItemGet_1", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {2, new ItemSettingBase(){itemNumber = 2, itemName = "Club", itemText = "", itemImage = "Item_2", itemGetImage = "ItemGet_2", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {3, new ItemSettingBase(){itemNumber = 3, itemName = "Devil Statue", itemText = "", itemImage = "Item_3", itemGetImage = "ItemGet_3", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {4, new ItemSettingBase(){itemNumber = 4, itemName = "Red Ball", itemText = "", itemImage = "Item_4", itemGetImage = "ItemGet_4", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {5, new ItemSettingBase(){itemNumber = 5, itemName = "Yellow Ball", itemText = "", itemImage = "Item_5", itemGetImage = "ItemGet_5", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {6, new ItemSettingBase(){itemNumber = 6, itemName = "Old Cloth", itemText = "", itemImage = "Item_6", itemGetImage = "ItemGet_6", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {7, new ItemSettingBase(){itemNumber = 7, itemName = "Book of Fire Magic", itemText = "", itemImage = "Item_7", itemGetImage = "ItemGet_7", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {8, new ItemSettingBase(){itemNumber = 8, itemName = "Feather Duster", itemText = "", itemImage = "Item_8", itemGetImage = "ItemGet_8", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {9, new ItemSettingBase(){itemNumber = 9, itemName = "Horn", itemText = "", itemImage = "Item_9", itemGetImage = "ItemGet_9", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {10, new ItemSettingBase(){itemNumber = 10, itemName = "Iron Sword", itemText = "", itemImage = "Item_10", itemGetImage = "ItemGet_10", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {11, new ItemSettingBase(){itemNumber = 11, itemName = "Small Key", itemText = "", itemImage = "Item_11", itemGetImage = "ItemGet_11", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {12, new ItemSettingBase(){itemNumber = 12, itemName = "Angel Powder", itemText = "", itemImage = "Item_12", itemGetImage = "ItemGet_12", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {13, new ItemSettingBase(){itemNumber = 13, itemName = "Old Paper", itemText = "", itemImage = "Item_13", itemGetImage = "ItemGet_13", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {14, new ItemSettingBase(){itemNumber = 14, itemName = "Purple Ball", itemText = "", itemImage = "Item_14", itemGetImage = "ItemGet_14", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {15, new ItemSettingBase(){itemNumber = 15, itemName = "Red Ball", itemText = "", itemImage = "Item_15", itemGetImage = "ItemGet_15", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {16, new ItemSettingBase(){itemNumber = 16, itemName = "Key", itemText = "", itemImage = "Item_16", itemGetImage = "ItemGet_16", face = "", isSynthesis = true, synthesisNumber = 24, completionNumber = 25}},
+        {17, new ItemSettingBase(){itemNumber = 17, itemName = "Button", itemText = "", itemImage = "Item_17", itemGetImage = "ItemGet_17", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {18, new ItemSettingBase(){itemNumber = 18, itemName = "Magic Powder", itemText = "", itemImage = "Item_18", itemGetImage = "ItemGet_18", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {19, new ItemSettingBase(){itemNumber = 19, itemName = "Wooden Cane", itemText = "", itemImage = "Item_19", itemGetImage = "ItemGet_19", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {20, new ItemSettingBase(){itemNumber = 20, itemName = "Bottle", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {21, new ItemSettingBase(){itemNumber = 21, itemName = "Green Crystal", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {22, new ItemSettingBase(){itemNumber = 22, itemName = "Blue Crystal", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {23, new ItemSettingBase(){itemNumber = 23, itemName = "Red Crystal", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {24, new ItemSettingBase(){itemNumber = 24, itemName = "Iron Piece", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = true, synthesisNumber = 16, completionNumber = 25}},
+        {25, new ItemSettingBase(){itemNumber = 25, itemName = "Key", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {26, new ItemSettingBase(){itemNumber = 26, itemName = "Holy Water", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {27, new ItemSettingBase(){itemNumber = 27, itemName = "Star Ring", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
+        {28, new ItemSettingBase(){itemNumber = 28, itemName = "Star Tablet", itemText = "", itemImage = "Item_20", itemGetImage = "ItemGet_20", face = "", isSynthesis = false, synthesisNumber = -1, completionNumber = -1}},
     };
     
 

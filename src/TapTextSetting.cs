@@ -23,8 +23,7 @@ public class TapTextSetting : MonoBehaviour {
 		// be unique. The same text under different IDs is fine, as with "鍵がかかっているようだ" for rooms 3,
 		// 5 and 8.
 		tapTextSetting = new Dictionary<string, TapTextSettingBase> ();
-		// QuestClear and QuestFailure use room 0, unlike the room-specific entries below. They are
-		// the only IDs that also exist in tapTextSetting_Overseas.
+		// QuestClear and QuestFailure use room 0, unlike the room-specific entries below.
 		tapTextSetting.Add ("QuestClear", new TapTextSettingBase {	roomNumber = 0,	text = "正解にゃ",		iconImage = string.Empty,	se = "answer",		continuation = false});
 		tapTextSetting.Add ("QuestFailure", new TapTextSettingBase {	roomNumber = 0,	text = "ハズレにゃ",		iconImage = string.Empty,	se = "hazure",		continuation = false});
 
@@ -122,10 +121,95 @@ public class TapTextSetting : MonoBehaviour {
 
 		// 海外用テキスト
 		tapTextSetting_Overseas = new Dictionary<string, TapTextSettingBase> ();
-		// Only these two IDs exist here. GetTapTextData reads this table for every language other
-		// than Japanese, so requesting any other ID in that case throws KeyNotFoundException.
+		// GetTapTextData reads this table for every language other than Japanese, so it holds every
+		// ID of tapTextSetting.
 		tapTextSetting_Overseas.Add ("QuestClear", new TapTextSettingBase {	roomNumber = 0,	text = "Correct!",			iconImage = string.Empty,	se = "answer",		continuation = false});
 		tapTextSetting_Overseas.Add ("QuestFailure", new TapTextSettingBase {	roomNumber = 0,	text = "Miss!!",			iconImage = string.Empty,	se = "hazure",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("GetItemYellowBall", new TapTextSettingBase { roomNumber = 1,	text = "You got the yellow ball",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemYellowBallAfter", new TapTextSettingBase { roomNumber = 1,	text = "The lever is stiff and won't move",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRedBall_Lever", new TapTextSettingBase { roomNumber = 1,	text = "It fits perfectly",			iconImage = string.Empty,	se = "mono_in",		continuation = false});
+		tapTextSetting_Overseas.Add ("OnClickLever", new TapTextSettingBase { roomNumber = 1,	text = "The door opened",			iconImage = string.Empty,	se = "door_open",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemWingBefore", new TapTextSettingBase { roomNumber = 1,	text = "It's wobbling. Is it alive?",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemWing", new TapTextSettingBase { roomNumber = 1,	text = "Something jumped out",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemRedBall", new TapTextSettingBase { roomNumber = 1,	text = "You got the red ball",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemHorn", new TapTextSettingBase { roomNumber = 1,	text = "You got the horn",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("OnClickDoorClose", new TapTextSettingBase { roomNumber = 1,	text = "It doesn't seem to open",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemRod_VaseBefore", new TapTextSettingBase { roomNumber = 2,	text = "In games, pots like these...",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRod_Vase", new TapTextSettingBase { roomNumber = 2,	text = "You broke the pot",			iconImage = string.Empty,	se = "stone-break",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemDevil", new TapTextSettingBase { roomNumber = 2,	text = "You got the devil statue",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemCloth", new TapTextSettingBase { roomNumber = 2,	text = "You got the cloth",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemMagicBook", new TapTextSettingBase { roomNumber = 2,	text = "You got the book of fire magic",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRod_Ice", new TapTextSettingBase { roomNumber = 2,	text = "It doesn't seem to break",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemMagicBookBefore", new TapTextSettingBase { roomNumber = 2,	text = "It seems to be ice",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemWing", new TapTextSettingBase { roomNumber = 2,	text = "You got the feather duster",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("FireBefore", new TapTextSettingBase { roomNumber = 3,	text = "You can't reach it",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemDevilBefore", new TapTextSettingBase { roomNumber = 3,	text = "An eerie stone pillar stands here",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemDevilAfter", new TapTextSettingBase { roomNumber = 3,	text = "It looks like it could move",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemDevil", new TapTextSettingBase { roomNumber = 3,	text = "You heard a noise behind you",			iconImage = string.Empty,	se = "put",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemSword", new TapTextSettingBase { roomNumber = 3,	text = "You got the iron sword",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemSmallKeyBefore", new TapTextSettingBase { roomNumber = 3,	text = "It seems to be locked",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemAngelPowder", new TapTextSettingBase { roomNumber = 3,	text = "You got the angel powder",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemYellowBall_FirstTime", new TapTextSettingBase { roomNumber = 4,	text = "The pedestal opened",			iconImage = string.Empty,	se = "stone_door",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemRod", new TapTextSettingBase { roomNumber = 4,	text = "You got the club",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRedBall_Stand", new TapTextSettingBase { roomNumber = 4,	text = "It doesn't fit",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemYellowBall_SecondTime", new TapTextSettingBase { roomNumber = 4,	text = "The pedestal...!!",			iconImage = string.Empty,	se = "ground_rumble",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemPurpleBall", new TapTextSettingBase { roomNumber = 4,	text = "You got the purple ball",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRedBall", new TapTextSettingBase { roomNumber = 4,	text = "The air around you changed",			iconImage = string.Empty,	se = "holy",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemBefore", new TapTextSettingBase { roomNumber = 4,	text = "The skull seems to be cursed",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemSword", new TapTextSettingBase { roomNumber = 4,	text = "The attack seems to be working",			iconImage = string.Empty,	se = "sword",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemSwordLast", new TapTextSettingBase { roomNumber = 4,	text = "The skull broke",			iconImage = string.Empty,	se = "sword",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemSwordOther", new TapTextSettingBase { roomNumber = 4,	text = "Nothing happened",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemAngelPowder", new TapTextSettingBase { roomNumber = 4,	text = "You purified the skull",			iconImage = string.Empty,	se = "holy",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("GetItemSmallKey", new TapTextSettingBase { roomNumber = 4,	text = "You got the small key",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemPoster", new TapTextSettingBase { roomNumber = 4,	text = "You got the old paper",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemCaneBefore", new TapTextSettingBase { roomNumber = 5,	text = "It's too high to reach",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemCane", new TapTextSettingBase { roomNumber = 5,	text = "The spider web broke",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemJewelBlue", new TapTextSettingBase { roomNumber = 5,	text = "You got the blue crystal!",			iconImage = string.Empty,	se = "special",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRedPowderBefore", new TapTextSettingBase { roomNumber = 5,	text = "Something seems to be written here, but you can't read it",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+
+		tapTextSetting_Overseas.Add ("SelectItemKey", new TapTextSettingBase { roomNumber = 5,	text = "It doesn't seem to be the key for this",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemIronKeyBefore", new TapTextSettingBase { roomNumber = 5,	text = "It seems to be locked",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemIronKey", new TapTextSettingBase { roomNumber = 5,	text = "It unlocked",			iconImage = string.Empty,	se = "key_open",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("OnClickStatue", new TapTextSettingBase { roomNumber = 5,	text = "You sense a holy power from the goddess statue",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemWater", new TapTextSettingBase { roomNumber = 5,	text = "You got the holy water",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemRing", new TapTextSettingBase { roomNumber = 5,	text = "You got the star ring",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemJewelRed", new TapTextSettingBase { roomNumber = 5,	text = "You got the red crystal!",			iconImage = string.Empty,	se = "special",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("GetItemButton", new TapTextSettingBase { roomNumber = 7,	text = "What could this be?",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemKey", new TapTextSettingBase { roomNumber = 7,	text = "You got the key",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("JewelAllSet", new TapTextSettingBase { roomNumber = 7,	text = "The pedestal...!!",			iconImage = string.Empty,	se = "ground_rumble",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("OnClickFairyBefore", new TapTextSettingBase { roomNumber = 7,	text = "It seems to want to tell you something",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("OnClickFairyAfter", new TapTextSettingBase { roomNumber = 7,	text = "It seems to be grateful",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemKeyBefore", new TapTextSettingBase { roomNumber = 8,	text = "It seems to be locked",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemRedPowder", new TapTextSettingBase { roomNumber = 8,	text = "You got the magic powder",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemJewelGreen", new TapTextSettingBase { roomNumber = 8,	text = "You got the green crystal!",			iconImage = string.Empty,	se = "special",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemCane", new TapTextSettingBase { roomNumber = 8,	text = "You got the wooden cane",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemBottle", new TapTextSettingBase { roomNumber = 8,	text = "You got the bottle",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemRing", new TapTextSettingBase { roomNumber = 8,	text = "The monument reacted!",			iconImage = string.Empty,	se = "flash",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemStonePlate", new TapTextSettingBase { roomNumber = 8,	text = "You got the star tablet",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("UseItemWaterBefore", new TapTextSettingBase { roomNumber = 9,	text = "An evil aura blocks the way",			iconImage = string.Empty,	se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("UseItemWater", new TapTextSettingBase { roomNumber = 9,	text = "The evil aura was purified",			iconImage = string.Empty,	se = "holy",		continuation = false});
+		tapTextSetting_Overseas.Add ("GetItemIron", new TapTextSettingBase { roomNumber = 9,	text = "You got the iron piece",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+		tapTextSetting_Overseas.Add ("SynthesisItemIronKey", new TapTextSettingBase { roomNumber = 9,	text = "You got the key",			iconImage = string.Empty,	se = "item_get",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("LightningQuestClear", new TapTextSettingBase { roomNumber = 10,	text = "The dragon roared",			iconImage = string.Empty,	se = "Dragon",		continuation = false});
+
+		tapTextSetting_Overseas.Add ("WhiteCatR1", new TapTextSettingBase { roomNumber = 1,	text = "I'll protect the world, meow!",			iconImage = string.Empty,		se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("WhiteCatR4", new TapTextSettingBase { roomNumber = 4,	text = "I'm getting a little scared, meow...",			iconImage = string.Empty,		se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("WhiteCatR7", new TapTextSettingBase { roomNumber = 7,	text = "I have no idea at all, meow...",			iconImage = string.Empty,		se = string.Empty,		continuation = false});
+		tapTextSetting_Overseas.Add ("WhiteCatR10", new TapTextSettingBase { roomNumber = 10,	text = "I'm tired, meow...",			iconImage = string.Empty,		se = string.Empty,		continuation = false});
 	}
 
 	/// <summary>

@@ -1,5 +1,7 @@
 // Jobs 1 to 7 and 25: the title and manga scenes, their popups and the ads, as a host plays them.
+using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -165,11 +167,21 @@ public class TitleTests : World
 	[Fact]
 	public void OverseasSystemShowsTheEnglishTexts()
 	{
-		StartGame();
-		Give(1, 2, 3, 4, 5, 6, 7, 8);
-		Tap("ButtonHint");
-		Tap("Title1");
 		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+		StartGame();
+		Tap("Lever");
+		Tap("YellowBall");
+		Assert.Equal("You got the yellow ball", Text());
+		Assert.Equal(1, Bag()[0]);
+		Tap("TextArea");
+		TapIn("DetailLever(Clone)", "ButtonBatsu");
+		Taps("Item1", 2);
+		Assert.Equal("Yellow Ball", Text("ItemName"));
+		ClosePopup();
+		Give(2, 3, 4, 5, 6, 7, 8);
+		Tap("ButtonHint");
+		Assert.Equal("The round hollows in the square box", Text("Title1"));
+		Tap("Title1");
 
 		Tap("ButtonAnswer");
 		Assert.Equal("Please see again later", Text("Text"));
@@ -193,5 +205,20 @@ public class TitleTests : World
 		Tap("ButtonSynopsis");
 		Assert.StartsWith("A white cat that was misunderstood", Text("Text"));
 		Assert.Equal("PreviousImage", GameObject.Find("Image").GetComponent<Image>().sprite.name);
+	}
+
+	[Fact]
+	public void EachOverseasTableHoldsEveryKeyOfItsJapaneseTable()
+	{
+		StartGame();
+		ItemSetting items = GameObject.Find("ItemSetting").GetComponent<ItemSetting>();
+		Assert.Empty(items.itemSetting.Keys.Except(items.itemSetting_Overseas.Keys));
+		TapTextSetting texts = GameObject.Find("TapTextSetting").GetComponent<TapTextSetting>();
+		Assert.Empty(texts.tapTextSetting.Keys.Except(texts.tapTextSetting_Overseas.Keys));
+		HintSetting hints = GameObject.Find("HintSetting").GetComponent<HintSetting>();
+		Func<int> hintCount = () => Enumerable.Range(1, HintSetting.GetMaxPage()).Sum(page => hints.GetHintDataList(page).Count);
+		int japanese = hintCount();
+		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+		Assert.Equal(japanese, hintCount());
 	}
 }
