@@ -181,7 +181,7 @@ public class Room5Controller : LayoutController
         gameManager.UseItem(false); //アイテムを減らす
         UserData.SetFlag("UseItemCane", true);
         gameManager.ShowTapText("UseItemCane");
-        roomGO["SpiderNet1"].GetComponent<SpriteRenderer>().DOFade(0, 1.0f);
+        roomGO["SpiderNet1"].GetComponent<SpriteRenderer>().DOFade(0, 1.0f).OnComplete(() => roomGO["SpiderNet1"].SetActive(false));
         // The 0.5 s delay starts the drop during the 1.0 s web fade.
         Invoke("JewelDrop", 0.5f);
     }
