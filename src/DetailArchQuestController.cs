@@ -85,7 +85,7 @@ public class DetailArchQuestController : LayoutController
         for (int i = 1; i <= answer.Length - 1; i++)
         {
             UserData.SetArchQuestAnswer(i, 1);
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailArchQuest_Panel" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailArchQuest_Panel" + answer[i]);
         }
 
         isEpual = true;
@@ -106,7 +106,7 @@ public class DetailArchQuestController : LayoutController
 
             answer[i] = UserData.GetArchQuestAnswer(i);
 
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailArchQuest_Panel" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailArchQuest_Panel" + answer[i]);
         }
     }
 
@@ -131,7 +131,7 @@ public class DetailArchQuestController : LayoutController
 
         UserData.SetArchQuestAnswer(panelNumber, answer[panelNumber]);
 
-        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailArchQuest_Panel" + answer[panelNumber]);
+        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailArchQuest_Panel" + answer[panelNumber]);
     }
 
     private void AnswerCheck()

@@ -151,7 +151,7 @@ public class DetailBoxQuestController : LayoutController
         for (var cnt = 1; cnt <= answer.Length - 1; cnt++)
         {
             UserData.SetWoodBoxQuestAnswer(cnt, 0);
-            roomGO["Plate" + cnt].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[cnt]);
+            roomGO["Plate" + cnt].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[cnt]);
         }
         isEpual = true;
 
@@ -165,7 +165,7 @@ public class DetailBoxQuestController : LayoutController
         for (var cnt = 1; cnt <= answer.Length - 1; cnt++)
         {
             answer[cnt] = UserData.GetWoodBoxQuestAnswer(cnt);
-            roomGO["Plate" + cnt].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[cnt]);
+            roomGO["Plate" + cnt].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[cnt]);
         }
     }
 
@@ -199,7 +199,7 @@ public class DetailBoxQuestController : LayoutController
         }
 
         UserData.SetWoodBoxQuestAnswer(panelNumber, answer[panelNumber]);
-        roomGO["Plate" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
+        roomGO["Plate" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
     }
 
     /// <summary>

@@ -71,7 +71,7 @@ public class DetailRedCharacterQuestController : LayoutController
         for (int i = 1; i <= answer.Length - 1; i++)
         {
             UserData.SetRedCharacterQuestAnswer(i, 0);
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
         }
         isEpual = true;
     }
@@ -81,7 +81,7 @@ public class DetailRedCharacterQuestController : LayoutController
         for (int i = 1; i <= answer.Length - 1; i++)
         {
             answer[i] = UserData.GetRedCharacterQuestAnswer(i);
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
         }
     }
 
@@ -104,7 +104,7 @@ public class DetailRedCharacterQuestController : LayoutController
         // entered.
         UserData.SetRedCharacterQuestAnswer(panelNumber, answer[panelNumber]);
 
-        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
+        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
     }
 
     void AnswerCheck()

@@ -80,7 +80,7 @@ public class DetailStairsQuestController : LayoutController
         for (int i = 1; i <= answer.Length - 1; i++)
         {
             UserData.SetStairsQuestAnswer(i, 0);
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
         }
 
         isEpual = true;
@@ -95,7 +95,7 @@ public class DetailStairsQuestController : LayoutController
         {
             answer[i] = UserData.GetStairsQuestAnswer(i);
 
-            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
+            roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[i]);
         }
     }
 
@@ -118,7 +118,7 @@ public class DetailStairsQuestController : LayoutController
 
         UserData.SetStairsQuestAnswer(panelNumber, answer[panelNumber]);
 
-        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
+        roomGO["Panel" + panelNumber].GetComponent<SpriteRenderer>().sprite = GameManager.detailAtlasSprite.GetSprite("DetailRedCharacterQuest_Number" + answer[panelNumber]);
     }
 
     private void AnswerCheck()

@@ -9,7 +9,7 @@ using TMPro;
 /// </summary>
 public class GameManager : MonoBehaviour
 {
-	public static AtlasSprite atlasSprite1;
+	public static AtlasSprite detailAtlasSprite;
 	public static AtlasSprite iconAtlasSprite;
 
 	public Dictionary<string, GameObject> GO = new Dictionary<string, GameObject>();
@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
 
 	void Start()
 	{
-		atlasSprite1 = new AtlasSprite("Images/Detail_Texture");
+		detailAtlasSprite = new AtlasSprite("Images/Detail_Texture");
 		iconAtlasSprite = new AtlasSprite("Images/Item_Texture");
 
 		ObjectController.GetAllGameObject(this.gameObject);
