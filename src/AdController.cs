@@ -13,8 +13,7 @@ public class AdController : MonoBehaviour
 	
 	private string ironSourceAppKey = "YOUR_IRONSOURCE_APP_KEY";
 
-	private readonly System.Collections.Generic.Queue<System.Action> _mainQueue
-		= new System.Collections.Generic.Queue<System.Action>();
+	private readonly Queue<Action> _mainQueue = new Queue<Action>();
 
 	void Start()
 	{
@@ -33,7 +32,7 @@ public class AdController : MonoBehaviour
 	{
 		while(_mainQueue.Count > 0)
 		{
-			System.Action action;
+			Action action;
 			lock(_mainQueue)
 			{
 				action = _mainQueue.Dequeue();

@@ -108,8 +108,7 @@ public class DetailArchPanelController : LayoutController
         // shows the panel as gone on the next visit.
         UserData.SetFlag("ChangeQuestPanel", true);
         
-        var dm = roomGO["QuestPanel1"].GetComponent<SpriteRenderer>();
-        dm.DOFade(0, 1.5f);
+        roomGO["QuestPanel1"].GetComponent<SpriteRenderer>().DOFade(0, 1.5f);
 
         gameManager.ShowTapText("UseItemDevil");
     }

@@ -86,10 +86,10 @@ public class GetItemController : LayoutController
 	{
 		EventTrigger trigger = popupGO["Item"].AddComponent<EventTrigger>();
 		trigger.triggers = new List<EventTrigger.Entry>();
-		EventTrigger.Entry event1 = new EventTrigger.Entry();
-		event1.eventID = EventTriggerType.PointerDown;
-		event1.callback.AddListener((x) => OnClickEvent());
-		trigger.triggers.Add(event1);
+		EventTrigger.Entry entry = new EventTrigger.Entry();
+		entry.eventID = EventTriggerType.PointerDown;
+		entry.callback.AddListener((x) => OnClickEvent());
+		trigger.triggers.Add(entry);
 	}
 
 	private void OnClickEvent()

@@ -162,8 +162,7 @@ public class UserData : MonoBehaviour
     private static bool GetBool(string key, bool defalutValue)
     {
         // The default is mapped to 1 or 0 so a missing key returns defalutValue.
-        int localValue = PlayerPrefs.GetInt(key, defalutValue ? 1 : 0);
-        return (localValue == 1);
+        return PlayerPrefs.GetInt(key, defalutValue ? 1 : 0) == 1;
     }
 
     /// <summary>
